@@ -184,6 +184,22 @@ namespace Tests
         }
 
         [Fact]
+        public void APropertyEditedAndEditedBackKeepsTheOriginalText()
+        {
+            string data = SampleServer.Copy();
+            using (TFSBuildType buildType = new TFSBuildType("localhost", "SampleProject", "Nightly"))
+            {
+                string original = buildType.Description.PropertyValue;
+                buildType.StartEdit();
+                buildType.Description.PropertyValue = "Changed";
+                Assert.Equal("Changed", buildType.Description.PropertyValue);
+                buildType.Description.PropertyValue = original;
+                buildType.Save();
+                Assert.Contains("<Description>" + original + "</Description>", File.ReadAllText(SampleServer.ServerFile(data, buildType.FileServerPath)));
+            }
+        }
+
+        [Fact]
         public void StartsBuildsAndMakesTheBuildTypeResumable()
         {
             string data = SampleServer.Copy();

@@ -82,11 +82,10 @@ namespace TFSWrappers
 			{ 
 				if (exists)
 				{
-					// Compares against the value read at construction, and propertyValue is never
-					// updated here, so it keeps returning the original text after an edit.
 					if (propertyValue != value)
 					{
 						xmlNode.InnerText = value;
+						propertyValue = value;
 					}
 				}
 				else

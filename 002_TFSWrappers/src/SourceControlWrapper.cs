@@ -116,7 +116,7 @@ namespace TFSWrappers
 
 		public Change[] GetChangeSetChanges(int changeSet)
 		{
-			return null;
+			return vcs.GetChangeset(changeSet).Changes;
 		}
 
 		public Workspace CreateTempWorkspace()
