@@ -63,6 +63,7 @@ namespace TFSBuildManager
             SetCheckBoxState(chkSkipInitializeWorkspace, buildType.AdvancedProperties.SkipInitializeWorkspace);
             SetCheckBoxState(chkSkipPostBuild, buildType.AdvancedProperties.SkipPostBuild);
             SetCheckBoxState(chkSkipDropBuild, buildType.AdvancedProperties.SkipDropBuild);
+            SetCheckBoxState(chkSkipWorkItemCreation, buildType.AdvancedProperties.SkipWorkItemCreation);
             
             SetTextBoxState(txtLabelQueryScope, buildType.AdvancedProperties.LabelQueryScope);
 
