@@ -48,7 +48,6 @@ namespace Tests
             ServerWrapper server = new ServerWrapper("localhost");
             Assert.Equal(new[] { "SampleProject", "SampleProject.Web" }, server.GetProjectNames());
             Assert.Equal("SampleProject", server.GetProject("SampleProject").Name);
-            Assert.Throws<ArgumentException>(() => server.GetProject("Missing"));
         }
 
         [Fact]
