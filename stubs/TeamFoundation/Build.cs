@@ -216,11 +216,12 @@ namespace Microsoft.TeamFoundation.Build.Proxy
         public void UpdateBuildQuality(string buildUri, string quality)
         {
             List<string[]> records = ReadBuilds();
-            string[] record = records[FindBuild(records, buildUri)];
+            int index = FindBuild(records, buildUri);
+            string[] record = records[index];
             if (record.Length < 12)
                 Array.Resize(ref record, 12);
             record[4] = quality;
-            records[FindBuild(records, buildUri)] = record;
+            records[index] = record;
             WriteBuilds(records);
         }
     }
@@ -300,7 +301,8 @@ namespace Microsoft.TeamFoundation.Build.Proxy
         public bool StopBuild(string buildUri, out string failures)
         {
             List<string[]> records = store.ReadBuilds();
-            string[] record = records[store.FindBuild(records, buildUri)];
+            int index = store.FindBuild(records, buildUri);
+            string[] record = records[index];
             failures = null;
             if (DataFolder.Field(record, 3, 0) >= 100)
             {
@@ -311,7 +313,7 @@ namespace Microsoft.TeamFoundation.Build.Proxy
                 Array.Resize(ref record, 12);
             record[3] = "300";
             record[6] = BuildStore.FormatTime(DateTime.Now);
-            records[store.FindBuild(records, buildUri)] = record;
+            records[index] = record;
             store.WriteBuilds(records);
             return true;
         }
