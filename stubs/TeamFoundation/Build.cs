@@ -46,14 +46,11 @@ namespace Microsoft.TeamFoundation.Build.Proxy
 
     public class BuildData
     {
-        public string TeamProject;
-        public string BuildType;
         public string BuildNumber;
         public string BuildUri;
         public int BuildStatusId;
         public string BuildStatus;
         public string BuildQuality;
-        public DateTime StartTime;
         public DateTime FinishTime;
         public string BuildMachine;
         public string DropLocation;
@@ -62,14 +59,11 @@ namespace Microsoft.TeamFoundation.Build.Proxy
     public class PlatformFlavorData
     {
         public string FlavorName;
-        public string PlatformName;
     }
 
     public class ChangeSetData
     {
         public int ChangeSetId;
-        public string CheckedInBy;
-        public string Comment;
     }
 
     public class BuildParameters
@@ -104,16 +98,6 @@ namespace Microsoft.TeamFoundation.Build.Proxy
             return "vstfs:///Build/Build/" + teamProject + "/" + buildNumber;
         }
 
-        internal static DateTime ParseTime(string text)
-        {
-            return text.Length == 0 ? DateTime.MinValue : DateTime.Parse(text, CultureInfo.InvariantCulture);
-        }
-
-        internal static string FormatTime(DateTime time)
-        {
-            return time.ToString("o", CultureInfo.InvariantCulture);
-        }
-
         internal List<string[]> ReadBuilds()
         {
             return DataFolder.Read(root, BuildsFile);
@@ -137,15 +121,12 @@ namespace Microsoft.TeamFoundation.Build.Proxy
             string[] statuses = { BuildConstants.BuildStatus.BuildInProgress, BuildConstants.BuildStatus.BuildSucceeded,
                 BuildConstants.BuildStatus.BuildFailed, BuildConstants.BuildStatus.BuildStopped };
             BuildData build = new BuildData();
-            build.TeamProject = record[0];
-            build.BuildType = DataFolder.Field(record, 1);
             build.BuildNumber = DataFolder.Field(record, 2);
-            build.BuildUri = GetUri(build.TeamProject, build.BuildNumber);
+            build.BuildUri = GetUri(record[0], build.BuildNumber);
             build.BuildStatusId = DataFolder.Field(record, 3, 0);
             build.BuildStatus = statuses[Math.Min(Math.Max(build.BuildStatusId / 100, 0), statuses.Length - 1)];
             build.BuildQuality = DataFolder.Field(record, 4);
-            build.StartTime = ParseTime(DataFolder.Field(record, 5));
-            build.FinishTime = ParseTime(DataFolder.Field(record, 6));
+            build.FinishTime = DataFolder.ParseTime(DataFolder.Field(record, 6));
             build.BuildMachine = DataFolder.Field(record, 7);
             string drop = DataFolder.Field(record, 9);
             build.DropLocation = drop.Length == 0 || Path.IsPathRooted(drop) ? drop : Path.Combine(root, drop);
@@ -183,7 +164,6 @@ namespace Microsoft.TeamFoundation.Build.Proxy
             {
                 PlatformFlavorData flavor = new PlatformFlavorData();
                 flavor.FlavorName = text.Split('|')[0];
-                flavor.PlatformName = text.Contains("|") ? text.Split('|')[1] : string.Empty;
                 flavors.Add(flavor);
             }
             return flavors.ToArray();
@@ -200,8 +180,6 @@ namespace Microsoft.TeamFoundation.Build.Proxy
                 {
                     ChangeSetData data = new ChangeSetData();
                     data.ChangeSetId = changeset.ChangesetId;
-                    data.CheckedInBy = changeset.Owner;
-                    data.Comment = changeset.Comment;
                     changeSets.Add(data);
                 }
             }
@@ -273,7 +251,7 @@ namespace Microsoft.TeamFoundation.Build.Proxy
             {
                 if (record[0] != project || DataFolder.Field(record, 1) != buildType)
                     continue;
-                DateTime start = BuildStore.ParseTime(DataFolder.Field(record, 5));
+                DateTime start = DataFolder.ParseTime(DataFolder.Field(record, 5));
                 if (start > previousStart)
                     previousStart = start;
                 int previousNumber;
@@ -290,7 +268,7 @@ namespace Microsoft.TeamFoundation.Build.Proxy
 
             string buildNumber = prefix + number;
             string dropLocation = string.IsNullOrEmpty(buildParameters.DropLocation) ? string.Empty : buildParameters.DropLocation + "\\" + buildNumber;
-            records.Add(new string[] { project, buildType, buildNumber, "0", string.Empty, BuildStore.FormatTime(now), string.Empty,
+            records.Add(new string[] { project, buildType, buildNumber, "0", string.Empty, DataFolder.FormatTime(now), string.Empty,
                 buildParameters.BuildMachine, buildParameters.BuildDirectory, dropLocation, string.Join(";", flavors.ToArray()),
                 string.Join(",", changeSets.ToArray()) });
             store.WriteBuilds(records);
@@ -312,7 +290,7 @@ namespace Microsoft.TeamFoundation.Build.Proxy
             if (record.Length < 12)
                 Array.Resize(ref record, 12);
             record[3] = "300";
-            record[6] = BuildStore.FormatTime(DateTime.Now);
+            record[6] = DataFolder.FormatTime(DateTime.Now);
             records[index] = record;
             store.WriteBuilds(records);
             return true;

@@ -4,6 +4,7 @@
 // changesets.txt are tab-separated plain files, one record a line, '#' lines are comments.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace Microsoft.TeamFoundation
@@ -60,6 +61,25 @@ namespace Microsoft.TeamFoundation
         {
             int value;
             return record.Length > index && int.TryParse(record[index], out value) ? value : fallback;
+        }
+
+        /// <summary>One more than the highest id in the records' first column.</summary>
+        public static int NextId(List<string[]> records)
+        {
+            int id = 1;
+            foreach (string[] record in records)
+                id = Math.Max(id, Field(record, 0, 0) + 1);
+            return id;
+        }
+
+        public static DateTime ParseTime(string text)
+        {
+            return text.Length == 0 ? DateTime.MinValue : DateTime.Parse(text, CultureInfo.InvariantCulture);
+        }
+
+        public static string FormatTime(DateTime time)
+        {
+            return time.ToString("o", CultureInfo.InvariantCulture);
         }
 
         public static string Field(string[] record, int index)

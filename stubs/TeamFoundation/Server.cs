@@ -49,7 +49,6 @@ namespace Microsoft.TeamFoundation.Server
     public class ProjectInfo
     {
         public string Name;
-        public string Uri;
     }
 
     public interface ICommonStructureService
@@ -76,9 +75,7 @@ namespace Microsoft.TeamFoundation.Server
         public int SubscribeEvent(string userId, string eventType, string filterExpression, DeliveryPreference preferences, string classification)
         {
             List<string[]> records = DataFolder.Read(root, FileName);
-            int id = 1;
-            foreach (string[] record in records)
-                id = Math.Max(id, DataFolder.Field(record, 0, 0) + 1);
+            int id = DataFolder.NextId(records);
             records.Add(new string[] { id.ToString(), userId, eventType, filterExpression, preferences.Type.ToString(),
                 preferences.Schedule.ToString(), preferences.Address, classification });
             DataFolder.Write(root, FileName, records);
@@ -144,7 +141,6 @@ namespace Microsoft.TeamFoundation.Server
                 throw new ArgumentException(string.Format("Team project {0} does not exist.", projectName));
             ProjectInfo project = new ProjectInfo();
             project.Name = projectName;
-            project.Uri = "vstfs:///Classification/TeamProject/" + Uri.EscapeDataString(projectName);
             return project;
         }
     }

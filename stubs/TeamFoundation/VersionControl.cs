@@ -4,7 +4,6 @@
 // "Edit $/path;Delete $/path"). Workspaces, their mappings and pending changes live in this process.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 
 namespace Microsoft.TeamFoundation.VersionControl.Client
@@ -205,7 +204,7 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
                 Changeset changeset = new Changeset();
                 changeset.ChangesetId = DataFolder.Field(record, 0, 0);
                 changeset.Owner = DataFolder.Field(record, 1);
-                changeset.CreationDate = DateTime.Parse(DataFolder.Field(record, 2), CultureInfo.InvariantCulture);
+                changeset.CreationDate = DataFolder.ParseTime(DataFolder.Field(record, 2));
                 changeset.Comment = DataFolder.Field(record, 3);
                 List<Change> changes = new List<Change>();
                 foreach (string text in DataFolder.Field(record, 4).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
@@ -226,11 +225,9 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         internal int RecordChangeset(string owner, string comment, PendingChange[] changes)
         {
             List<string[]> records = DataFolder.Read(root, ChangesetsFile);
-            int id = 1;
-            foreach (string[] record in records)
-                id = Math.Max(id, DataFolder.Field(record, 0, 0) + 1);
+            int id = DataFolder.NextId(records);
             string[] items = Array.ConvertAll(changes, delegate(PendingChange change) { return change.ChangeType + " " + change.ServerItem; });
-            records.Add(new string[] { id.ToString(), owner, DateTime.Now.ToString("o", CultureInfo.InvariantCulture), comment, string.Join(";", items) });
+            records.Add(new string[] { id.ToString(), owner, DataFolder.FormatTime(DateTime.Now), comment, string.Join(";", items) });
             DataFolder.Write(root, ChangesetsFile, records);
             return id;
         }
@@ -254,11 +251,6 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         public string Name
         {
             get { return name; }
-        }
-
-        public string OwnerName
-        {
-            get { return ownerName; }
         }
 
         public void Map(string serverPath, string localPath)
