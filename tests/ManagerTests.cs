@@ -21,6 +21,8 @@ namespace Tests
 
         public ManagerTests()
         {
+            // As in Program.Main: only with visual styles does the list lay its items out in groups.
+            Application.EnableVisualStyles();
             data = SampleServer.Copy();
             mainForm = new MainForm(TFSFunctions.GetServer("localhost"));
             mainForm.Show();
@@ -31,9 +33,14 @@ namespace Tests
             mainForm.Close();
         }
 
+        private TreeView ProjectsTreeView
+        {
+            get { return (TreeView)mainForm.Controls.Find("tvProjects", true)[0]; }
+        }
+
         private BuildTypeTabControlItem OpenTab(string buildTypeName)
         {
-            mainForm.ProjectsTreeView.SelectedNode = mainForm.ProjectsTreeView.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == buildTypeName);
+            ProjectsTreeView.SelectedNode = ProjectsTreeView.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == buildTypeName);
             Application.DoEvents();
             return mainForm.SelectedTab;
         }
@@ -87,7 +94,7 @@ namespace Tests
         public void TheWindowOpensOneTabPerBuildTypeNode()
         {
             Assert.Equal(new[] { Constants.AllBuildTypes, "Nightly", "Release Build" },
-                mainForm.ProjectsTreeView.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                ProjectsTreeView.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
             BuildTypeTabControlItem nightly = OpenTab("Nightly");
             Assert.Equal("Nightly", nightly.TabBuildType.Name);
             Assert.Equal("Release Build", OpenTab("Release Build").Title);
@@ -121,15 +128,20 @@ namespace Tests
         [Fact]
         public void GroupsTheBuildsByStatusQualityAndDate()
         {
+            // Seven builds, so that an item left in a cleared group would be laid out past the list.
+            File.AppendAllText(Path.Combine(data, "builds.txt"),
+                "SampleProject\tNightly\tNightly_20261205.1\t100\tReleased\t2026-12-05T02:00:00\t2026-12-05T02:10:00\n" +
+                "SampleProject\tNightly\tNightly_20261206.1\t200\tRejected\t2026-12-06T02:00:00\t2026-12-06T02:10:00\n" +
+                "SampleProject\tNightly\tNightly_20261207.1\t100\tReleased\t2026-12-07T02:00:00\t2026-12-07T02:10:00\n");
             BuildTypeTabControlItem tab = OpenTab("Nightly");
             tab.GroupBy(BuildTypeGroupBy.BuildStatus);
-            Assert.Equal(new[] { "In Progress", "Stopped", "Failed", "Succeeded" }, tab.TabListView.Items.Cast<ListViewItem>().Select(i => i.Group.Header).ToArray());
+            Assert.Equal(new[] { "Succeeded", "Failed", "Succeeded", "In Progress", "Stopped", "Failed", "Succeeded" }, tab.TabListView.Items.Cast<ListViewItem>().Select(i => i.Group.Header).ToArray());
             tab.GroupBy(BuildTypeGroupBy.BuildQuality);
-            Assert.Null(tab.TabListView.Items[0].Group);
-            Assert.Equal("Rejected", tab.TabListView.Items[2].Group.Header);
+            Assert.Null(tab.TabListView.Items[3].Group);
+            Assert.Equal("Rejected", tab.TabListView.Items[5].Group.Header);
             tab.GroupBy(BuildTypeGroupBy.CompleteDate);
-            Assert.Equal(4, tab.TabListView.Groups.Count);
-            Assert.Equal(new DateTime(2026, 12, 1).ToShortDateString(), tab.TabListView.Items[3].Group.Header);
+            Assert.Equal(7, tab.TabListView.Groups.Count);
+            Assert.Equal(new DateTime(2026, 12, 1).ToShortDateString(), tab.TabListView.Items[6].Group.Header);
             tab.GroupBy(BuildTypeGroupBy.None);
             Assert.Empty(tab.TabListView.Groups);
         }

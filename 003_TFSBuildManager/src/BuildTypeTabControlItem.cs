@@ -807,6 +807,11 @@ namespace TFSBuildManager
             {
                 // Existing groups are cleared first so switching criteria never mixes old and new
                 // groups.
+                // The items leave them before, so none is laid out in a group that is gone.
+                foreach (ListViewItem item in TabListView.Items)
+                {
+                    item.Group = null;
+                }
                 TabListView.Groups.Clear();
 
                 // Any other enum value only clears the groups, which shows the list ungrouped.

@@ -38,11 +38,6 @@ namespace TFSBuildManager
             tvProjects.ExpandAll();
         }
 
-        public TreeView ProjectsTreeView
-        {
-            get { return tvProjects; }
-        }
-
         /// <summary>
         /// The tab of the build type shown now, or null when no tab is open.
         /// </summary>
