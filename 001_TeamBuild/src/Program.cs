@@ -38,9 +38,10 @@ namespace TeamBuild
             }
             catch (Exception e)
             {
-                // Every failure is only written to the console, so the process still exits
-                // normally.
+                // Every failure is written to the console and ends the process with exit code 1,
+                // so a calling script sees that the build did not start.
                 Console.WriteLine(e.ToString());
+                Environment.ExitCode = 1;
             }
         }
 
