@@ -52,9 +52,9 @@ namespace TFSWrappers
             IEventService eventService = (IEventService)tfs.GetService(typeof(IEventService));
 
             StringBuilder conditionStringBuilder = new StringBuilder();
-            // The project name is inserted between single quotes without escaping, so a name that
-            // contains a quote changes the condition.
-            conditionStringBuilder.Append("PortfolioProject = '" + project + "'");
+            // The project name is inserted between single quotes, with each quote in it doubled so
+            // that it stays part of the name.
+            conditionStringBuilder.Append("PortfolioProject = '" + project.Replace("'", "''") + "'");
             // Any change type other than Added or Changed adds no ChangeType filter, so the
             // subscription covers every work item change in the project.
             if (changeType == WorkItemChangeType.Added)

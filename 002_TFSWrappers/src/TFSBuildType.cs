@@ -210,27 +210,36 @@ namespace TFSWrappers
                 if (needToCreateWorkspace)
                     workspaceWrapper = new WorkspaceWrapper(buildStoreWrapper.TFS, sourceControlWrapper.CreateTempWorkspace().Name);
                 
-                // The file must be fetched before loading the XML; the load below fails if the get
-                // did not produce a file.
-                workspaceWrapper.GetLatestVersion(fileServerPath, fileLocalPath);
+                try
+                {
+                    // The file must be fetched before loading the XML; the load below fails if the get
+                    // did not produce a file.
+                    workspaceWrapper.GetLatestVersion(fileServerPath, fileLocalPath);
 
-                // The document and the namespace manager share one NameTable so the "ns" prefix
-                // resolves against the same atomised names used by the document.
-                NameTable nameTable = new NameTable();
+                    // The document and the namespace manager share one NameTable so the "ns" prefix
+                    // resolves against the same atomised names used by the document.
+                    NameTable nameTable = new NameTable();
 
-                xmlDocument = new XmlDocument(nameTable);
-                xmlDocument.Load(fileLocalPath);
+                    xmlDocument = new XmlDocument(nameTable);
+                    xmlDocument.Load(fileLocalPath);
 
-                xmlNamespaceManager = new XmlNamespaceManager(nameTable);
-                // Every XPath in the property definitions uses the "ns" prefix, because MSBuild
-                // elements live in this namespace and unprefixed XPath would match nothing.
-                xmlNamespaceManager.AddNamespace("ns", "http://schemas.microsoft.com/developer/msbuild/2003");
+                    xmlNamespaceManager = new XmlNamespaceManager(nameTable);
+                    // Every XPath in the property definitions uses the "ns" prefix, because MSBuild
+                    // elements live in this namespace and unprefixed XPath would match nothing.
+                    xmlNamespaceManager.AddNamespace("ns", "http://schemas.microsoft.com/developer/msbuild/2003");
 
-                LoadBuildTypeProperties();
+                    LoadBuildTypeProperties();
 
-                // Filled once here; later builds do not appear in BuildsData until a new instance
-                // is made.
-                buildsData = buildStoreWrapper.BS.GetListOfBuilds(ProjectName, Name);
+                    // Filled once here; later builds do not appear in BuildsData until a new instance
+                    // is made.
+                    buildsData = buildStoreWrapper.BS.GetListOfBuilds(ProjectName, Name);
+                }
+                catch
+                {
+                    // No caller gets an instance to dispose, so the temporary workspace and file go here.
+                    Dispose();
+                    throw;
+                }
             }
             else
             {
@@ -714,12 +723,14 @@ namespace TFSWrappers
         public void Dispose()
         {
             // Only removes a workspace this instance created; a workspace supplied by the caller
-            // stays as it is.
+            // stays as it is. The temporary file is always this instance's own.
             if (Name != "All Build Types" && needToCreateWorkspace)
             {
                 workspaceWrapper.ClearFileMapping(fileServerPath);
                 sourceControlWrapper.DeleteWorkspace(workspaceWrapper.WS.Name);
             }
+            if (Name != "All Build Types")
+                File.Delete(fileLocalPath);
         }
         #endregion
     }

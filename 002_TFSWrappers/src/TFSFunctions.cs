@@ -31,9 +31,10 @@ namespace TFSWrappers
                 RegistryKey key = Registry.LocalMachine;
                 
                 //HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\.NETFramework
-                return
-                    key.OpenSubKey(FrameworkRootRegistryKey).GetValue(InstallRootRegistryValue).ToString() +
-                    "\\" + FrameworkVersion;
+                using (RegistryKey frameworkKey = key.OpenSubKey(FrameworkRootRegistryKey))
+                    return
+                        frameworkKey.GetValue(InstallRootRegistryValue).ToString() +
+                        "\\" + FrameworkVersion;
             }
             catch (Exception exception)
             {
@@ -75,15 +76,17 @@ namespace TFSWrappers
         /// </summary>
         public static TeamFoundationServer GetServerDialog()
         {
-            DomainProjectPicker domainProjectPicker = new DomainProjectPicker(DomainProjectPickerMode.AllowMultiSelect);
-            if (domainProjectPicker.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (DomainProjectPicker domainProjectPicker = new DomainProjectPicker(DomainProjectPickerMode.AllowMultiSelect))
             {
-                TeamFoundationServer tfs = new TeamFoundationServer(domainProjectPicker.SelectedServer.Name, new UICredentialsProvider());
-                tfs.Authenticate();
-                return tfs;
+                if (domainProjectPicker.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    TeamFoundationServer tfs = new TeamFoundationServer(domainProjectPicker.SelectedServer.Name, new UICredentialsProvider());
+                    tfs.Authenticate();
+                    return tfs;
+                }
+                else
+                    return null;
             }
-            else
-                return null;
 
         }
     }
