@@ -465,11 +465,12 @@ namespace TFSBuildManager
         /// </summary>
         void EditBuildType()
         {
-            EditBuildTypeForm dialog = new EditBuildTypeForm(sourceControlWrapper.TFS, TabBuildType);
-
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (EditBuildTypeForm dialog = new EditBuildTypeForm(sourceControlWrapper.TFS, TabBuildType))
             {
-                RefreshView();
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    RefreshView();
+                }
             }
         }
 
@@ -602,11 +603,13 @@ namespace TFSBuildManager
                 buildsData.Add((BuildData)item.Tag);
             }
 
-            DeleteBuildsParametersForm deleteBuildsParametersForm = new DeleteBuildsParametersForm(sourceControlWrapper.TFS, TabBuildType, buildsData.ToArray());
-            // The list is reloaded only when the dialog returns OK. On cancel nothing changes.
-            if (deleteBuildsParametersForm.ShowDialog() == DialogResult.OK)
+            using (DeleteBuildsParametersForm deleteBuildsParametersForm = new DeleteBuildsParametersForm(sourceControlWrapper.TFS, TabBuildType, buildsData.ToArray()))
             {
-                RefreshView();
+                // The list is reloaded only when the dialog returns OK. On cancel nothing changes.
+                if (deleteBuildsParametersForm.ShowDialog() == DialogResult.OK)
+                {
+                    RefreshView();
+                }
             }
         }
 
@@ -621,22 +624,23 @@ namespace TFSBuildManager
         /// </summary>
         void CustomExecute()
         {
-            BuildParametersForm dialog = new BuildParametersForm(TabBuildType);
-
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (BuildParametersForm dialog = new BuildParametersForm(TabBuildType))
             {
-                Cursor = Cursors.WaitCursor;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    Cursor = Cursors.WaitCursor;
 
-                // There is no catch here, so an exception propagates. The cursor is still reset
-                // and the view still refreshed first.
-                try
-                {
-                    TabBuildType.Execute(dialog.BuildMachine, dialog.DropLocation);                    
-                }
-                finally
-                {
-                    Cursor = Cursors.Default;
-                    RefreshView();
+                    // There is no catch here, so an exception propagates. The cursor is still reset
+                    // and the view still refreshed first.
+                    try
+                    {
+                        TabBuildType.Execute(dialog.BuildMachine, dialog.DropLocation);                    
+                    }
+                    finally
+                    {
+                        Cursor = Cursors.Default;
+                        RefreshView();
+                    }
                 }
             }
         }
@@ -651,28 +655,29 @@ namespace TFSBuildManager
         /// </summary>
         void ChangeQuality()
         {
-            ChangeBuildQualityForm changeBuildQualityForm = new ChangeBuildQualityForm(TabBuildType.ProjectName, buildStoreWrapper);
-
-            if (changeBuildQualityForm.ShowDialog() == DialogResult.OK)
+            using (ChangeBuildQualityForm changeBuildQualityForm = new ChangeBuildQualityForm(TabBuildType.ProjectName, buildStoreWrapper))
             {
-                Cursor = Cursors.WaitCursor;
+                if (changeBuildQualityForm.ShowDialog() == DialogResult.OK)
+                {
+                    Cursor = Cursors.WaitCursor;
 
-                try
-                {
-                    // Each selected build is updated one at a time. If one update throws, the
-                    // builds before it keep the new quality and the rest are left unchanged.
-                    foreach (ListViewItem item in TabListView.SelectedItems)
+                    try
                     {
-                        BuildData buildData = (BuildData)item.Tag;
-                        buildStoreWrapper.UpdateBuildQuality(TabBuildType.ProjectName, buildData.BuildNumber, changeBuildQualityForm.SelectedBuildQuality);
-                        // Column 2 is "Build Quality". The row is patched in place, without a full
-                        // refresh, so the current selection and sort are kept.
-                        item.SubItems[2].Text = changeBuildQualityForm.SelectedBuildQuality;
+                        // Each selected build is updated one at a time. If one update throws, the
+                        // builds before it keep the new quality and the rest are left unchanged.
+                        foreach (ListViewItem item in TabListView.SelectedItems)
+                        {
+                            BuildData buildData = (BuildData)item.Tag;
+                            buildStoreWrapper.UpdateBuildQuality(TabBuildType.ProjectName, buildData.BuildNumber, changeBuildQualityForm.SelectedBuildQuality);
+                            // Column 2 is "Build Quality". The row is patched in place, without a full
+                            // refresh, so the current selection and sort are kept.
+                            item.SubItems[2].Text = changeBuildQualityForm.SelectedBuildQuality;
+                        }
                     }
-                }
-                finally
-                {
-                    Cursor = Cursors.Default;
+                    finally
+                    {
+                        Cursor = Cursors.Default;
+                    }
                 }
             }
         }
@@ -863,10 +868,9 @@ namespace TFSBuildManager
                             {
                                 BuildData buildData = (BuildData)item.Tag;
                                 string completeDateString = buildData.FinishTime.ToShortDateString();
-                                // The key is "group" plus the culture's short date with slashes
-                                // removed. Two dates that differ only by slash placement would
-                                // share one group.
-                                string completeDateId = "group" + completeDateString.Replace("/", "");
+                                // The key is "group" plus the culture's short date, slashes kept,
+                                // so that dates such as 1/11 and 11/1 stay apart.
+                                string completeDateId = "group" + completeDateString;
                                 ListViewGroup group = TabListView.Groups[completeDateId];
                                 // A new group is added only when no group with this key exists
                                 // yet, so each date has exactly one group.

@@ -442,7 +442,7 @@ namespace TFSBuildManager
             // txtTestFile
             // 
             this.txtTestFile.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-            this.txtTestFile.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.FileSystemDirectories;
+            this.txtTestFile.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.FileSystem;
             this.txtTestFile.Location = new System.Drawing.Point(64, 264);
             this.txtTestFile.Name = "txtTestFile";
             this.txtTestFile.Size = new System.Drawing.Size(504, 21);
