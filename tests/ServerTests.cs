@@ -44,7 +44,7 @@ namespace Tests
         [Fact]
         public void TeamBuildStartsTheConfiguredBuildOrPrintsTheFault()
         {
-            string folder = Path.Combine(SampleServer.RepositoryRoot, "001_TeamBuild", "src", "bin", "Debug", "net48");
+            string folder = Path.Combine(SampleServer.RepositoryRoot, "TeamBuild", "bin", "Debug", "net48");
             Assert.Equal(string.Empty, RunTeamBuild(folder));
             BuildData build = new BuildStoreWrapper("localhost").BS.GetListOfBuilds("SampleProject", "Nightly")[4];
             Assert.Equal(0, build.BuildStatusId);
