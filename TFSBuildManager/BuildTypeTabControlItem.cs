@@ -242,15 +242,14 @@ namespace TFSBuildManager
             RefreshView();
 
             //update tool strip
-            bool allBuildTypes = TabBuildType.Name != "All Build Types";
-            // Despite its name, this flag is true for every tab except the aggregate "All Build
-            // Types" tab. Starting, editing and viewing a build type are only enabled on a single
-            // real build type.
-            executeToolStripButton.Enabled = allBuildTypes;
-            customExecuteToolStripButton.Enabled = allBuildTypes;
-            executeWithoutGetToolStripButton.Enabled = allBuildTypes;
-            editToolStripButton.Enabled = allBuildTypes;
-            viewFileToolStripButton.Enabled = allBuildTypes;
+            bool isSingleBuildType = TabBuildType.Name != Constants.AllBuildTypes;
+            // Starting, editing and viewing a build type are only enabled on a single real build
+            // type, not on the aggregate "All Build Types" tab.
+            executeToolStripButton.Enabled = isSingleBuildType;
+            customExecuteToolStripButton.Enabled = isSingleBuildType;
+            executeWithoutGetToolStripButton.Enabled = isSingleBuildType;
+            editToolStripButton.Enabled = isSingleBuildType;
+            viewFileToolStripButton.Enabled = isSingleBuildType;
         }
 
         #endregion
@@ -314,19 +313,18 @@ namespace TFSBuildManager
             }
 
             bool isSingleItemSelected = TabListView.SelectedItems.Count == 1;
-            // This is true for one or more selected items, not only for two or more.
-            bool isMultipleItemSelected = !(TabListView.SelectedItems.Count == 0);
+            bool isAnyItemSelected = !(TabListView.SelectedItems.Count == 0);
             // Stop works on SelectedItems[0] only, so it needs exactly one selected build and that
             // build must be in progress.
             stopToolStripButton.Enabled = (isSingleItemSelected && anyBuildStoppable);
-            deleteToolStripButton.Enabled = (isMultipleItemSelected && !anyBuildStoppable);
-            changeQualityToolStripButton.Enabled = (isMultipleItemSelected && !anyBuildStoppable);
+            deleteToolStripButton.Enabled = (isAnyItemSelected && !anyBuildStoppable);
+            changeQualityToolStripButton.Enabled = (isAnyItemSelected && !anyBuildStoppable);
             // Explore and View Log read SelectedItems[0], so they need exactly one selected item.
             exploreDropLocationToolStripButton.Enabled = isSingleItemSelected;
             viewLogFileToolStripButton.Enabled = isSingleItemSelected;
             stopToolStripMenuItem.Enabled = (isSingleItemSelected && anyBuildStoppable);
-            deleteToolStripMenuItem.Enabled = (isMultipleItemSelected && !anyBuildStoppable);
-            changeQualityToolStripMenuItem.Enabled = (isMultipleItemSelected && !anyBuildStoppable);
+            deleteToolStripMenuItem.Enabled = (isAnyItemSelected && !anyBuildStoppable);
+            changeQualityToolStripMenuItem.Enabled = (isAnyItemSelected && !anyBuildStoppable);
             exploreDropLocationToolStripMenuItem.Enabled = isSingleItemSelected;
             viewLogFileToolStripMenuItem.Enabled = isSingleItemSelected;
         }

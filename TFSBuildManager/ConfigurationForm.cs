@@ -25,7 +25,7 @@ namespace TFSBuildManager
             get { return txtFlavor.Text; }
         }
 
-        public string Platfrom
+        public string Platform
         {
             get { return txtPlatform.Text; }
         }

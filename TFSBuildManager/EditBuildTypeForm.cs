@@ -263,7 +263,7 @@ namespace TFSBuildManager
             btnRemoveSolution.Enabled = (lvSolutionsToBuild.SelectedItems.Count > 0);
         }
 
-        private void lvConfigurationSoBuild_SelectedIndexChanged(object sender, EventArgs e)
+        private void lvConfigurationToBuild_SelectedIndexChanged(object sender, EventArgs e)
         {
             btnRemoveConfiguration.Enabled = (lvConfigurationToBuild.SelectedItems.Count > 0);
             btnEditConfiguration.Enabled = (lvConfigurationToBuild.SelectedItems.Count > 0);
@@ -328,8 +328,8 @@ namespace TFSBuildManager
             {
                 // The same "Flavor|Platform" string is used here as the key that Remove and
                 // IndexOf later search for.
-                buildType.ConfigurationsToBuild.Add(configurationForm.Flavor + '|' + configurationForm.Platfrom);
-                lvConfigurationToBuild.Items.Add(configurationForm.Flavor).SubItems.Add(configurationForm.Platfrom);
+                buildType.ConfigurationsToBuild.Add(configurationForm.Flavor + '|' + configurationForm.Platform);
+                lvConfigurationToBuild.Items.Add(configurationForm.Flavor).SubItems.Add(configurationForm.Platform);
             }
         }
 
@@ -340,9 +340,9 @@ namespace TFSBuildManager
             {
                 // The old key is rebuilt from the row before the row's text changes. Updating the
                 // row first would make the lookup fail.
-                buildType.ConfigurationsToBuild[buildType.ConfigurationsToBuild.IndexOf(lvConfigurationToBuild.SelectedItems[0].Text + '|' + lvConfigurationToBuild.SelectedItems[0].SubItems[1].Text)] = configurationForm.Flavor + '|' + configurationForm.Platfrom;
+                buildType.ConfigurationsToBuild[buildType.ConfigurationsToBuild.IndexOf(lvConfigurationToBuild.SelectedItems[0].Text + '|' + lvConfigurationToBuild.SelectedItems[0].SubItems[1].Text)] = configurationForm.Flavor + '|' + configurationForm.Platform;
                 lvConfigurationToBuild.SelectedItems[0].Text = configurationForm.Flavor;
-                lvConfigurationToBuild.SelectedItems[0].SubItems[1].Text = configurationForm.Platfrom;
+                lvConfigurationToBuild.SelectedItems[0].SubItems[1].Text = configurationForm.Platform;
             }
         }
 

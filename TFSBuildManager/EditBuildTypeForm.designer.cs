@@ -513,7 +513,7 @@ namespace TFSBuildManager
             this.lvConfigurationToBuild.TabIndex = 0;
             this.lvConfigurationToBuild.UseCompatibleStateImageBehavior = false;
             this.lvConfigurationToBuild.View = System.Windows.Forms.View.Details;
-            this.lvConfigurationToBuild.SelectedIndexChanged += new System.EventHandler(this.lvConfigurationSoBuild_SelectedIndexChanged);
+            this.lvConfigurationToBuild.SelectedIndexChanged += new System.EventHandler(this.lvConfigurationToBuild_SelectedIndexChanged);
             // 
             // chFlavor
             // 
