@@ -94,8 +94,8 @@ namespace TFSWrappers
 			List<string> buildTypes = new List<string>(); 
 			if (buildType == String.Empty)
 			{
-				string[] bulTypesArray = GetBuildTypes(teamProject); 
-				buildTypes.AddRange(bulTypesArray); 
+				string[] buildTypesArray = GetBuildTypes(teamProject); 
+				buildTypes.AddRange(buildTypesArray); 
 			}
 			else
 			{

@@ -30,7 +30,7 @@ namespace TFSWrappers
 		{
 			// Creates and appends a new item with only the Include attribute; childProperties
 			// stays null for items made this way.
-			this.xmlNode = xmlDocument.CreateNode(XmlNodeType.Element, itemGroupName, "http://schemas.microsoft.com/developer/msbuild/2003");
+			this.xmlNode = xmlDocument.CreateNode(XmlNodeType.Element, itemGroupName, Constants.NamespaceUri);
 			XmlAttribute xa = xmlDocument.CreateAttribute("Include");
 			xa.Value = include;
 			xmlNode.Attributes.Append(xa);

@@ -9,7 +9,7 @@ namespace TFSWrappers
 	/// </summary>
 	public class BuildTypeProperty
 	{
-		private const string msBuild = "http://schemas.microsoft.com/developer/msbuild/2003";
+		private const string msBuild = Constants.NamespaceUri;
 		private XmlDocument xmlDocument;
 		private XmlNamespaceManager xmlNamespaceManager;
 		private XmlNode xmlNode;

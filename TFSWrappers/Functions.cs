@@ -47,7 +47,7 @@ namespace TFSWrappers
                     // The new element is created in the MSBuild namespace so that the prefixed
                     // XPath finds it on the next read.
                     XmlNode newNode = xmlDocument.CreateNode(XmlNodeType.Element, nodeName,
-                        "http://schemas.microsoft.com/developer/msbuild/2003");
+                        Constants.NamespaceUri);
                     newNode.InnerText = innerText;
                     ParentNode.AppendChild(newNode);
 

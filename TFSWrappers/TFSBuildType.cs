@@ -197,7 +197,7 @@ namespace TFSWrappers
             // "All Build Types" is a sentinel name: no definition file is read and every property
             // is an empty placeholder, and Execute, GetBuildStatus, ChangeResumableState and
             // Dispose all skip their work for it.
-            if (Name != "All Build Types")
+            if (Name != Constants.AllBuildTypes)
             {
                 // Must come before the workspace is created below, because the temporary workspace
                 // is made through this wrapper.
@@ -226,7 +226,7 @@ namespace TFSWrappers
                     xmlNamespaceManager = new XmlNamespaceManager(nameTable);
                     // Every XPath in the property definitions uses the "ns" prefix, because MSBuild
                     // elements live in this namespace and unprefixed XPath would match nothing.
-                    xmlNamespaceManager.AddNamespace("ns", "http://schemas.microsoft.com/developer/msbuild/2003");
+                    xmlNamespaceManager.AddNamespace(Constants.NamespacePrefix, Constants.NamespaceUri);
 
                     LoadBuildTypeProperties();
 
@@ -627,7 +627,7 @@ namespace TFSWrappers
         /// </summary>
         public string Execute(string buildMachine, string dropLocation)
         {
-            if (Name != "All Build Types")
+            if (Name != Constants.AllBuildTypes)
             {
                 BuildParameters buildParameter = new BuildParameters();
                 buildParameter.TeamFoundationServer = buildStoreWrapper.TFS.Uri.AbsoluteUri;
@@ -637,8 +637,8 @@ namespace TFSWrappers
                 buildParameter.BuildDirectory = BuildDirectoryPath.PropertyValue;
                 buildParameter.DropLocation = dropLocation;
                 
-                BuildController obj = (BuildController)buildStoreWrapper.TFS.GetService(typeof(BuildController));
-                return obj.StartBuild(buildParameter);
+                BuildController buildController = (BuildController)buildStoreWrapper.TFS.GetService(typeof(BuildController));
+                return buildController.StartBuild(buildParameter);
             }
             else
             {
@@ -647,7 +647,7 @@ namespace TFSWrappers
         }
         public BuildStatus GetBuildStatus()
         {
-            if (Name != "All Build Types")
+            if (Name != Constants.AllBuildTypes)
             {
                 try
                 {
@@ -677,7 +677,7 @@ namespace TFSWrappers
         }
         private void ChangeResumableState(bool resumable)
         {
-            if (Name != "All Build Types")
+            if (Name != Constants.AllBuildTypes)
             {
                 if(!inEditMode)
                     StartEdit();
@@ -724,12 +724,12 @@ namespace TFSWrappers
         {
             // Only removes a workspace this instance created; a workspace supplied by the caller
             // stays as it is. The temporary file is always this instance's own.
-            if (Name != "All Build Types" && needToCreateWorkspace)
+            if (Name != Constants.AllBuildTypes && needToCreateWorkspace)
             {
                 workspaceWrapper.ClearFileMapping(fileServerPath);
                 sourceControlWrapper.DeleteWorkspace(workspaceWrapper.WS.Name);
             }
-            if (Name != "All Build Types")
+            if (Name != Constants.AllBuildTypes)
                 File.Delete(fileLocalPath);
         }
         #endregion

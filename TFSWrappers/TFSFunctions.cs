@@ -16,7 +16,7 @@ namespace TFSWrappers
 
         public const string FrameworkRootRegistryKey = @"SOFTWARE\Microsoft\.NETFramework";
         public const string InstallRootRegistryValue = "InstallRoot";
-        public const string FrameworkVersion = "v" + "2.0.50727";
+        public const string FrameworkVersion = "v2.0.50727";
 
         #endregion
 
